@@ -44,10 +44,13 @@ public class LevelsScript : MonoBehaviour {
 				ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 				if (Physics.Raycast (ray, out hit)) {
 						if (Input.GetMouseButtonUp (0)) {
-								// Collider name n sets totalEnimies to 6 + 2n: "1" gives 8 and
-								// "10" gives 26. Any other name keeps the previous total.
+								// Collider name n sets totalEnimies to 6 + 2n: "0" gives 6, "1"
+								// gives 8 and "10" gives 26. Any other name keeps the previous total.
 								if (hit.collider.tag == "levels") {
 					ButtonSelector(hit.collider.name,false);
+										if (hit.collider.name == "0") {
+												DeadEnemyCountScritp.totalEnimies = 6;
+										}
 										if (hit.collider.name == "1") {
 												DeadEnemyCountScritp.totalEnimies = 8;
 										}

@@ -56,4 +56,13 @@ public class animation : MonoBehaviour {
 				yield return new WaitForSeconds(t);
 	}
 
+	/// <summary>
+	/// A second before the second arm clip ends, the mud leaves the mouth and shows in the dumper.
+	/// </summary>
+	IEnumerator StopAni2(float t) {
+		yield return new WaitForSeconds(t-1);
+				mudInMouth.SetActive (false);
+				mudInDumper.SetActive (true);
+	}
+
 }
