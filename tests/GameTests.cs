@@ -314,7 +314,10 @@ public class GameTests {
 	[Fact]
 	public void LookatFacesOneOfItsThreePoints () {
 		Play (0);
-		Assert.Contains (Of<Transform> ("lookat").eulerAngles.y, new [] { 135f, 180f, 225f });
+		for (int start = 0; start < 12; start++) {
+			Assert.Contains (Of<Transform> ("lookat").eulerAngles.y, new [] { 135f, 180f, 225f });
+			Run ("tap pause", "tap restart", "wait 1");
+		}
 	}
 
 	[Fact]
