@@ -67,7 +67,7 @@ namespace UnityEngine {
 		public static GameObject FindWithTag(string tag) { return all.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
 
 		public void SendMessage(string methodName) {
-			if (!components.OfType<MonoBehaviour>().ToList().Select(b => Engine.Call(b, methodName)).ToList().Contains(true))
+			if (components.OfType<MonoBehaviour>().ToList().Count(b => Engine.Call(b, methodName)) == 0)
 				Console.Error.WriteLine("SendMessage " + methodName + " has no receiver!");
 		}
 
