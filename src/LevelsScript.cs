@@ -34,9 +34,7 @@ public class LevelsScript : MonoBehaviour {
 			transform.FindChild("loading").gameObject.SetActive(true);
 			Application.LoadLevel("ManuScene");
 			Ads_Manager.ShowInterstitial();
-				}
-
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+				} else if (Input.GetKeyDown (KeyCode.Escape)) {
 						Application.LoadLevel("ManuScene");
 			Ads_Manager.ShowInterstitial();
 				}

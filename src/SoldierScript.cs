@@ -51,11 +51,11 @@ public class SoldierScript : MonoBehaviour {
 				}
 		
 		ray = uicam.ScreenPointToRay (Input.mousePosition);
-		// Every soldier runs this on the same click, so each one spends a missile until none are
-		// left. Two missiles strike two soldiers at once.
+		// Every soldier not already struck runs this on the same click, so each one spends a
+		// missile until none are left. Two missiles strike two soldiers at once.
 		if (Physics.Raycast (ray, out hit)) {
 			if(Input.GetMouseButtonDown(0)){
-			if(hit.collider.name=="airfire")
+			if(hit.collider.name=="airfire"&&i==0)
 					{
 				if(GAMEStates.missiles>=1)
 				{

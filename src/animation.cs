@@ -19,12 +19,13 @@ public class animation : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Reaching park1 schedules StopAni for the length of the first arm clip and freezes the body.
+	/// Reaching park1 plays the first arm clip, schedules StopAni for its length and freezes the body.
 	/// </summary>
 	void OnTriggerEnter(Collider coll){
 
 		if (coll.gameObject.name == "park1") {
 
+						excArm.GetComponent<Animation> ().Play (excArmAnimation.name);
 						excArm.GetComponent<Animation> ().wrapMode = WrapMode.Once;
 						StartCoroutine ("StopAni", excArm.GetComponent<Animation> ()[excArmAnimation.name].length);
 			

@@ -202,6 +202,12 @@ public class GameTests {
 		Assert.True (Shown ("explosion(Clone)"));
 		Run ("wait 60");
 		Assert.False (Shown ("explosion(Clone)"));
+		// A second tap while the only soldier is being struck spends nothing and counts no kill.
+		Run ("tap pause", "tap menu");
+		Play (7);
+		Run ("tap airfire", "wait 20", "tap airfire", "wait 30");
+		Assert.Equal ("1", Text ("ke").text);
+		Assert.Equal ("1", Text ("mi").text);
 	}
 
 	[Fact]
@@ -325,6 +331,7 @@ public class GameTests {
 		Play (0);
 		Run ("move excavator -500 0 40", "wait 1", "move excavator -500 0 20", "wait 100");
 		Assert.True (Of<Rigidbody> ("excavator").isKinematic);
+		Assert.True (Of<Animation> ("excArm").IsPlaying ("dig"));
 		Assert.False (Shown ("mudInMouth"));
 		Run ("wait 21");
 		Assert.True (Shown ("mudInMouth"));

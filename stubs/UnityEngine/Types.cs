@@ -81,8 +81,10 @@ namespace UnityEngine {
 	public class Animation : Behaviour {
 		public AnimationClip[] clips = new AnimationClip[0];
 		public WrapMode wrapMode;
-		public void Play(string animation) { }
-		public void Stop() { }
+		string playing;
+		public void Play(string animation) { playing = animation; }
+		public void Stop() { playing = null; }
+		public bool IsPlaying(string name) { return playing == name; }
 		public AnimationClip this[string name] { get { return clips.First(c => c.name == name); } }
 	}
 
