@@ -5,10 +5,10 @@ using UnityEngine;
 /// and on death swaps in the dead model, then destroys the parent.
 /// </summary>
 public class EnemyHealthScript :MonoBehaviour {
-	private int i=0;
+	private int showCounter=0;
 	public Sprite[] enemypower;
 	private bool shoothead=false,shootbody=false,shootlegs=false;
-	private int j=1;
+	private int deathCounter=1;
 	private int power=6;
 	private SpriteRenderer health;
 	public AudioClip dead,headdead;
@@ -22,9 +22,9 @@ public class EnemyHealthScript :MonoBehaviour {
 		// Counts frames while active. After 40 frames the object hides itself, so a hit shows the
 		// bar only briefly.
 		if (gameObject.activeSelf) {
-			i++;
-			if(i==40){
-				i=0;
+			showCounter++;
+			if(showCounter==40){
+				showCounter=0;
 				gameObject.SetActive(false);
 			}
 		}
@@ -78,20 +78,21 @@ public class EnemyHealthScript :MonoBehaviour {
 								break;
 						case 0:
 			
-			// j==1 lets the death step run once. After it, j counts frames toward removal.
-			if(j==1){
+			// deathCounter==1 lets the death step run once. After it, deathCounter counts frames toward
+			// removal.
+			if(deathCounter==1){
 				health.gameObject.SetActive(false);
 				transform.parent.FindChild("Pelvis").gameObject.SetActive(false);
 				transform.parent.FindChild("Soldier").gameObject.SetActive(false);
 				transform.parent.FindChild("Soldierd").gameObject.SetActive(true);
 				Destroy(transform.parent.GetComponent<SoldierScript>());
 				DeadEnemyCountScritp.deadEnemy++;
-				j=2;
-				i=0;
+				deathCounter=2;
+				showCounter=0;
 			}
 								break;
 						default:
-			if(j==1){
+			if(deathCounter==1){
 				transform.parent.FindChild("Pelvis").gameObject.SetActive(false);
 				transform.parent.FindChild("Soldier").gameObject.SetActive(false);
 				transform.parent.FindChild("Soldierd").gameObject.SetActive(true);
@@ -106,28 +107,28 @@ public class EnemyHealthScript :MonoBehaviour {
 					GetComponent<AudioSource>().clip=dead;
 					GetComponent<AudioSource>().Play();
 				}
-				j=2;
-				i=0;
+				deathCounter=2;
+				showCounter=0;
 			}
 								break;
 						}
 		
-		// Holding i at 0 keeps the self-hide from firing. When j goes from 2 to 100, roughly 98
-		// frames, the whole soldier is destroyed.
-		if(j>1){
-			j++;
-			i=0;
-			if(j==100){
-				j=0;
+		// Holding showCounter at 0 keeps the self-hide from firing. When deathCounter goes from 2 to
+		// 100, roughly 98 frames, the whole soldier is destroyed.
+		if(deathCounter>1){
+			deathCounter++;
+			showCounter=0;
+			if(deathCounter==100){
+				deathCounter=0;
 				Destroy(transform.parent.gameObject);
 			}
 		}
 	}
 
-	public void resetvalues(bool a,bool b,bool c){
-		shoothead = a;
-		shootbody = b;
-		shootlegs = c;
+	public void resetvalues(bool head,bool body,bool legs){
+		shoothead = head;
+		shootbody = body;
+		shootlegs = legs;
 
 	}
 }
