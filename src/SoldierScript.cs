@@ -18,7 +18,7 @@ public class SoldierScript : MonoBehaviour {
 	private RaycastHit hit;
 	public Camera uicam;
 	private bool isairfire=false;
-	private int i;
+	private int strikeCounter;
 	
 	// Use this for initialization
 	void Start () {
@@ -32,14 +32,14 @@ public class SoldierScript : MonoBehaviour {
 	void Update () {
 		// Frame counter after a strike. At 15 the strike shows and the kill is counted, and at 30
 		// the soldier is destroyed.
-		if (i > 0) {
-			i++;
-			if(i==15){
+		if (strikeCounter > 0) {
+			strikeCounter++;
+			if(strikeCounter==15){
 				isairfire=true;
 				DeadEnemyCountScritp.deadEnemy++;
 			}
-			if(i==30){
-				i=0;
+			if(strikeCounter==30){
+				strikeCounter=0;
 				isairfire=false;
 				Destroy(gameObject);
 			}
@@ -55,12 +55,12 @@ public class SoldierScript : MonoBehaviour {
 		// missile until none are left. Two missiles strike two soldiers at once.
 		if (Physics.Raycast (ray, out hit)) {
 			if(Input.GetMouseButtonDown(0)){
-			if(hit.collider.name=="airfire"&&i==0)
+			if(hit.collider.name=="airfire"&&strikeCounter==0)
 					{
 				if(GAMEStates.missiles>=1)
 				{
 					GAMEStates.missiles--;
-					i=1;
+					strikeCounter=1;
 				}
 							else if(DeadEnemyCountScritp.totalEnimies<16)
 							{
