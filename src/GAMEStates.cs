@@ -18,13 +18,13 @@ public class GAMEStates : MonoBehaviour {
 	private int counter=0;
 	private bool ispause1=false;
 	private bool isreset1=false;
-	private int i=0;
+	private int unlockedLevel=0;
 
 	// Use this for initialization
 	void Start () {
 	
 		// "opl" is the highest unlocked level index. It reads as 0 when it has never been saved.
-		i=PlayerPrefs.GetInt("opl");
+		unlockedLevel=PlayerPrefs.GetInt("opl");
 		// With 16 to 19 enemies there is 1 missile, and with 20 or more there are 2. Below 16 the
 		// static keeps its last value, and only resetvalue clears it.
 		if (DeadEnemyCountScritp.totalEnimies >= 16) {
@@ -87,9 +87,9 @@ public class GAMEStates : MonoBehaviour {
 				}
 				}
 	}
-	public void ispause(bool a)
+	public void ispause(bool paused)
 	{
-		if (a) {
+		if (paused) {
 				butttons.SetActive (false);
 				pause.SetActive (true);
 						ispause1 = true;	
@@ -117,24 +117,24 @@ public class GAMEStates : MonoBehaviour {
 		// Unlocks the next level only when the level just won is the highest unlocked one:
 		// totalEnimies equals 6 + 2 × opl. For example, 10 enemies with opl 2 writes 3. Replaying
 		// an earlier level changes nothing, and totals of 24 and 26 never write.
-		if (DeadEnemyCountScritp.totalEnimies == 6 && i == 0) {
-						PlayerPrefs.SetInt ("opl", i + 1);
-				} else if (DeadEnemyCountScritp.totalEnimies == 8 && i == 1) {
-						PlayerPrefs.SetInt ("opl", i + 1);
-				} else if (DeadEnemyCountScritp.totalEnimies == 10 && i == 2) {
-						PlayerPrefs.SetInt ("opl", i + 1);
-				} else if (DeadEnemyCountScritp.totalEnimies == 12 && i == 3) {
-						PlayerPrefs.SetInt ("opl", i + 1);
-				} else if (DeadEnemyCountScritp.totalEnimies == 14 && i == 4) {
-						PlayerPrefs.SetInt ("opl", i + 1);
-				} else if (DeadEnemyCountScritp.totalEnimies == 16 && i == 5) {
-						PlayerPrefs.SetInt ("opl", i + 1);
-				} else if (DeadEnemyCountScritp.totalEnimies == 18 && i == 6) {
-						PlayerPrefs.SetInt ("opl", i + 1);
-				} else if (DeadEnemyCountScritp.totalEnimies == 20 && i == 7) {
-						PlayerPrefs.SetInt ("opl", i + 1);
-				} else if (DeadEnemyCountScritp.totalEnimies == 22 && i == 8) {
-						PlayerPrefs.SetInt ("opl", i + 1);
+		if (DeadEnemyCountScritp.totalEnimies == 6 && unlockedLevel == 0) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
+				} else if (DeadEnemyCountScritp.totalEnimies == 8 && unlockedLevel == 1) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
+				} else if (DeadEnemyCountScritp.totalEnimies == 10 && unlockedLevel == 2) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
+				} else if (DeadEnemyCountScritp.totalEnimies == 12 && unlockedLevel == 3) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
+				} else if (DeadEnemyCountScritp.totalEnimies == 14 && unlockedLevel == 4) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
+				} else if (DeadEnemyCountScritp.totalEnimies == 16 && unlockedLevel == 5) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
+				} else if (DeadEnemyCountScritp.totalEnimies == 18 && unlockedLevel == 6) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
+				} else if (DeadEnemyCountScritp.totalEnimies == 20 && unlockedLevel == 7) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
+				} else if (DeadEnemyCountScritp.totalEnimies == 22 && unlockedLevel == 8) {
+						PlayerPrefs.SetInt ("opl", unlockedLevel + 1);
 				}
 				
 		butttons.SetActive (false);		
