@@ -57,17 +57,16 @@ public class PlayerMovement2 : MonoBehaviour {
 	/// Passing true turns both cameras on and hides the soldier's parent. The player is placed 2
 	/// units above where the soldier stopped.
 	/// </summary>
-	public void ChangeState(bool a)
+	public void ChangeState(bool camerasOn)
 	{
 		ismove = false;
 		
 		buttons.SetActive (true);
-		ncam.SetActive(a);
-		gcam.SetActive (a);
+		ncam.SetActive(camerasOn);
+		gcam.SetActive (camerasOn);
 		player.GetComponent<FPSInputController> ().enabled = true ;
-		soldier.transform.parent.gameObject.SetActive (!a);
-		Vector3 po = new Vector3 (0, 2, 0);
-		player.transform.position = soldier.transform.position + po;
+		soldier.transform.parent.gameObject.SetActive (!camerasOn);
+		player.transform.position = soldier.transform.position + new Vector3 (0, 2, 0);
 		player.GetComponent<FPSInputController> ().enabled = true ;
 	}
 }
