@@ -15,10 +15,10 @@ public class ButtonsRaycasting : MonoBehaviour {
 	/// Must carry a GAMEStates component, since most buttons call it.
 	/// </summary>
 	public GameObject script;
-	private Vector3 s;
+	private Vector3 pressGrowth;
 	void Start(){
 		// A pressed button grows by 0.1 on x and y. Depth is left as is.
-		s = new Vector3 (0.1F, 0.1F, 0.0F);
+		pressGrowth = new Vector3 (0.1F, 0.1F, 0.0F);
 		gunHanddle = GetComponent<GunHanddle> ();
 		Chartboost.cacheInterstitial (CBLocation.Default);
 		Chartboost.showInterstitial (CBLocation.Default);
@@ -31,7 +31,7 @@ public class ButtonsRaycasting : MonoBehaviour {
 			if(Input.GetMouseButtonDown(0)){
 				// The check at the end of this method takes the same amount back in the same
 				// frame, so the net scale is unchanged.
-				hit.collider.transform.localScale += s;
+				hit.collider.transform.localScale += pressGrowth;
 				if(hit.collider.name == "gunchange"){
 					gunHanddle.SwitchGun();
 				}
@@ -96,7 +96,7 @@ public class ButtonsRaycasting : MonoBehaviour {
 				}
 			}
 			if(Input.GetMouseButtonDown(0)){
-				hit.collider.transform.localScale -= s;
+				hit.collider.transform.localScale -= pressGrowth;
 			}
 		}
 	}

@@ -108,10 +108,10 @@ public class LevelsScript : MonoBehaviour {
 	/// GameObject.Find returns the first active object with that name, which must carry a
 	/// SpriteRenderer.
 	/// </summary>
-	void ButtonSelector(string go,bool a)
+	void ButtonSelector(string button,bool pressed)
 	{
-		var sc = GameObject.Find (go).GetComponent<SpriteRenderer> ();
-		if (a) {
+		var sc = GameObject.Find (button).GetComponent<SpriteRenderer> ();
+		if (pressed) {
 						sc.color=Color.gray;
 
 				} else {

@@ -59,10 +59,10 @@ public class ManuSceneScript : MonoBehaviour {
 	/// <summary>
 	/// Finds the button by name, so collider names must match unique scene objects.
 	/// </summary>
-	void ButtonSelector(string go,bool a)
+	void ButtonSelector(string button,bool pressed)
 	{
-		var sc = GameObject.Find (go).GetComponent<SpriteRenderer> ();
-		if (a) {
+		var sc = GameObject.Find (button).GetComponent<SpriteRenderer> ();
+		if (pressed) {
 			sc.color=Color.gray;
 			
 		} else {
