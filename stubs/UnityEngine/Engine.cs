@@ -10,7 +10,7 @@ using System.Reflection;
 namespace UnityEngine {
 	/// Runs frames as Unity's player loop would, 60 a game second.
 	internal static class Engine {
-		internal static List<(Object, float)> destroys = new List<(Object, float)>();
+		internal static List<(Object obj, float at)> destroys = new List<(Object, float)>();
 		static List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		/// Summed frame times fall a hair short of whole seconds; waits allow for it.
@@ -63,11 +63,11 @@ namespace UnityEngine {
 					}
 			touching = now;
 
-			foreach (var d in destroys.Where(d => d.Item2 <= Time.time + slack).ToList()) {
+			foreach (var d in destroys.Where(d => d.at <= Time.time + slack).ToList()) {
 				destroys.Remove(d);
-				if (d.Item1 is GameObject g)
+				if (d.obj is GameObject g)
 					g.Remove();
-				else if (d.Item1 is Component c) {
+				else if (d.obj is Component c) {
 					c.destroyed = true;
 					c.gameObject.components.Remove(c);
 				}

@@ -133,17 +133,17 @@ namespace UnityEngine {
 	}
 
 	public class Transform : Component {
-		Transform up;
+		Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
 		public Vector3 localPosition, localEulerAngles;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
 		public Transform parent {
-			get { return up; }
+			get { return parentTransform; }
 			set {
-				up?.children.Remove(this);
-				up = value;
-				up?.children.Add(this);
+				parentTransform?.children.Remove(this);
+				parentTransform = value;
+				parentTransform?.children.Add(this);
 			}
 		}
 		public Transform FindChild(string name) { return children.FirstOrDefault(c => c.name == name); }
